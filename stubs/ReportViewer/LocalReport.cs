@@ -14,16 +14,11 @@ namespace Microsoft.Reporting.WinForms
         {
             new RenderingExtension("Excel"), new RenderingExtension("PDF"), new RenderingExtension("Word")
         };
-        private readonly List<ReportParameter> parameters = new List<ReportParameter>();
+        internal readonly List<ReportParameter> Parameters = new List<ReportParameter>();
 
         public string ReportPath { get; set; }
 
         public List<ReportDataSource> DataSources { get; } = new List<ReportDataSource>();
-
-        internal List<ReportParameter> Parameters
-        {
-            get { return parameters; }
-        }
 
         public RenderingExtension[] ListRenderingExtensions()
         {
@@ -42,8 +37,8 @@ namespace Microsoft.Reporting.WinForms
                 {
                     throw new ArgumentException("The report definition declares no parameter " + parameter.Name);
                 }
-                parameters.RemoveAll(p => p.Name == parameter.Name);
-                parameters.Add(parameter);
+                Parameters.RemoveAll(p => p.Name == parameter.Name);
+                Parameters.Add(parameter);
             }
         }
 
