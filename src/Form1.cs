@@ -165,9 +165,8 @@ namespace ReportForGPSPro
             }
             try
             {
-                FileStream fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
-                BinaryReader binaryReader = new BinaryReader(fileStream);
-
+                using (FileStream fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+                using (BinaryReader binaryReader = new BinaryReader(fileStream))
                 // Sections follow one another until the end of the stream. Each starts with two
                 // length-prefixed UTF-16 strings, the file identifier and the content identifier,
                 // and then the section body.
