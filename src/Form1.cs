@@ -86,11 +86,10 @@ namespace ReportForGPSPro
             //读取版本号
             version = binaryReader.ReadByte();
             //读取项目名称
-            int charCount = 0;
             // Every section body starts with the same header: version byte, project name,
             // department and date. Each reader overwrites these shared fields, so with several
             // sections the values from the last one are shown.
-            charCount = binaryReader.ReadUInt16();
+            int charCount = binaryReader.ReadUInt16();
             byte[] bytes = binaryReader.ReadBytes(charCount * 2);
             projectName = System.Text.Encoding.Unicode.GetString(bytes);
             //项目单位
@@ -173,10 +172,9 @@ namespace ReportForGPSPro
                 while (binaryReader.PeekChar() > -1)
                 {
                     //读取报告文件标识符
-                    int charCount = 0;
                     // Strings are stored as a UInt16 count of UTF-16 code units followed by count
                     // * 2 bytes, so a count of 5 reads 10 bytes.
-                    charCount = binaryReader.ReadUInt16();
+                    int charCount = binaryReader.ReadUInt16();
                     byte[] bytes = binaryReader.ReadBytes(charCount * 2);
                     fileIdentification = System.Text.Encoding.Unicode.GetString(bytes);
                     //读取报告内容标识符
@@ -247,8 +245,7 @@ namespace ReportForGPSPro
             //读取版本号
             version = binaryReader.ReadByte();
             //读取项目名称
-            int charCount = 0;
-            charCount = binaryReader.ReadUInt16();
+            int charCount = binaryReader.ReadUInt16();
             byte[] bytes = binaryReader.ReadBytes(charCount * 2);
             projectName = System.Text.Encoding.Unicode.GetString(bytes);
             //项目单位
@@ -318,8 +315,7 @@ namespace ReportForGPSPro
             //读取版本号
             version = binaryReader.ReadByte();
             //读取项目名称
-            int charCount = 0;
-            charCount = binaryReader.ReadUInt16();
+            int charCount = binaryReader.ReadUInt16();
             byte[] bytes = binaryReader.ReadBytes(charCount * 2);
             projectName = System.Text.Encoding.Unicode.GetString(bytes);
             //项目单位
@@ -402,10 +398,9 @@ namespace ReportForGPSPro
                     string baselineName = System.Text.Encoding.Unicode.GetString(bytes);
                     loopInfo.baselinesName[i] = baselineName;
                 }
-                string loopType;
                 // The type byte is kept as its decimal text. "1" is later shown as a synchronous
                 // loop and any other value as asynchronous, and loops are sorted on this text.
-                loopType = binaryReader.ReadByte().ToString();
+                string loopType = binaryReader.ReadByte().ToString();
                 //读取每个环X闭合差
                 double XClose = binaryReader.ReadInt32();
                 //读取每个环Y闭合差
@@ -458,8 +453,7 @@ namespace ReportForGPSPro
             //读取版本号
             version = binaryReader.ReadByte();
             //读取项目名称
-            int charCount = 0;
-            charCount = binaryReader.ReadUInt16();
+            int charCount = binaryReader.ReadUInt16();
             byte[] bytes = binaryReader.ReadBytes(charCount * 2);
             projectName = System.Text.Encoding.Unicode.GetString(bytes);
             //项目单位
@@ -532,16 +526,16 @@ namespace ReportForGPSPro
                 AdjustmentResult3D adjRes = new AdjustmentResult3D();
                 //顺序号
                 charCount = binaryReader.ReadUInt16();
-                byte[] id = binaryReader.ReadBytes(charCount * 2);
-                string sId = System.Text.Encoding.Unicode.GetString(id);
+                bytes = binaryReader.ReadBytes(charCount * 2);
+                string sId = System.Text.Encoding.Unicode.GetString(bytes);
                 //点名
                 charCount = binaryReader.ReadUInt16();
-                id = binaryReader.ReadBytes(charCount * 2);
-                string pointName = System.Text.Encoding.Unicode.GetString(id);
+                bytes = binaryReader.ReadBytes(charCount * 2);
+                string pointName = System.Text.Encoding.Unicode.GetString(bytes);
                 //标识符
                 charCount = binaryReader.ReadUInt16();
-                id = binaryReader.ReadBytes(charCount * 2);
-                string identification = System.Text.Encoding.Unicode.GetString(id);
+                bytes = binaryReader.ReadBytes(charCount * 2);
+                string identification = System.Text.Encoding.Unicode.GetString(bytes);
                 //X
                 double X = binaryReader.ReadDouble();
                 //Y
@@ -550,16 +544,16 @@ namespace ReportForGPSPro
                 double Z = binaryReader.ReadDouble();
                 //纬度B
                 charCount = binaryReader.ReadUInt16();
-                id = binaryReader.ReadBytes(charCount * 2);
-                string LatB = System.Text.Encoding.Unicode.GetString(id);
+                bytes = binaryReader.ReadBytes(charCount * 2);
+                string LatB = System.Text.Encoding.Unicode.GetString(bytes);
                 //经度L
                 charCount = binaryReader.ReadUInt16();
-                id = binaryReader.ReadBytes(charCount * 2);
-                string LongL = System.Text.Encoding.Unicode.GetString(id);
+                bytes = binaryReader.ReadBytes(charCount * 2);
+                string LongL = System.Text.Encoding.Unicode.GetString(bytes);
                 //大地高
                 charCount = binaryReader.ReadUInt16();
-                id = binaryReader.ReadBytes(charCount * 2);
-                string HeightH = System.Text.Encoding.Unicode.GetString(id);
+                bytes = binaryReader.ReadBytes(charCount * 2);
+                string HeightH = System.Text.Encoding.Unicode.GetString(bytes);
                 //X中误差
                 double meanSquareErrorX = binaryReader.ReadDouble();
                 //Y中误差
@@ -593,8 +587,7 @@ namespace ReportForGPSPro
             //读取版本号
             version = binaryReader.ReadByte();
             //读取项目名称
-            int charCount = 0;
-            charCount = binaryReader.ReadUInt16();
+            int charCount = binaryReader.ReadUInt16();
             byte[] bytes = binaryReader.ReadBytes(charCount * 2);
             projectName = System.Text.Encoding.Unicode.GetString(bytes);
             //项目单位
@@ -606,7 +599,6 @@ namespace ReportForGPSPro
             bytes = binaryReader.ReadBytes(charCount * 2);
             projectDate = System.Text.Encoding.Unicode.GetString(bytes);
             //坐标系名称
-            charCount = 0;
             charCount = binaryReader.ReadUInt16();
             bytes = binaryReader.ReadBytes(charCount * 2);
             // Only the 2D section carries a coordinate system name and central meridian. Without
@@ -659,12 +651,12 @@ namespace ReportForGPSPro
                 AdjustmentResult2D adjRes = new AdjustmentResult2D();
                 //顺序号
                 charCount = binaryReader.ReadUInt16();
-                byte[] id = binaryReader.ReadBytes(charCount * 2);
-                string sId = System.Text.Encoding.Unicode.GetString(id);
+                bytes = binaryReader.ReadBytes(charCount * 2);
+                string sId = System.Text.Encoding.Unicode.GetString(bytes);
                 //点名
                 charCount = binaryReader.ReadUInt16();
-                id = binaryReader.ReadBytes(charCount * 2);
-                string pointName = System.Text.Encoding.Unicode.GetString(id);
+                bytes = binaryReader.ReadBytes(charCount * 2);
+                string pointName = System.Text.Encoding.Unicode.GetString(bytes);
                 //X
                 double X = binaryReader.ReadDouble();
                 //Y
@@ -699,8 +691,7 @@ namespace ReportForGPSPro
             //读取版本号
             version = binaryReader.ReadByte();
             //读取项目名称
-            int charCount = 0;
-            charCount = binaryReader.ReadUInt16();
+            int charCount = binaryReader.ReadUInt16();
             byte[] bytes = binaryReader.ReadBytes(charCount * 2);
             projectName = System.Text.Encoding.Unicode.GetString(bytes);
             //项目单位
@@ -722,12 +713,12 @@ namespace ReportForGPSPro
                 FittingResult fitting = new FittingResult();
                 //顺序号
                 charCount = binaryReader.ReadUInt16();
-                byte[] order = binaryReader.ReadBytes(charCount * 2);
-                string id = System.Text.Encoding.Unicode.GetString(order);
+                bytes = binaryReader.ReadBytes(charCount * 2);
+                string id = System.Text.Encoding.Unicode.GetString(bytes);
                 //点名
                 charCount = binaryReader.ReadUInt16();
-                order = binaryReader.ReadBytes(charCount * 2);
-                string pointName = System.Text.Encoding.Unicode.GetString(order);
+                bytes = binaryReader.ReadBytes(charCount * 2);
+                string pointName = System.Text.Encoding.Unicode.GetString(bytes);
                 //大地高
                 double geoHeight = binaryReader.ReadDouble();
                 //已知高
@@ -757,8 +748,7 @@ namespace ReportForGPSPro
             //读取版本号
             version = binaryReader.ReadByte();
             //读取项目名称
-            int charCount = 0;
-            charCount = binaryReader.ReadUInt16();
+            int charCount = binaryReader.ReadUInt16();
             byte[] bytes = binaryReader.ReadBytes(charCount * 2);
             projectName = System.Text.Encoding.Unicode.GetString(bytes);
             //项目单位
@@ -777,12 +767,12 @@ namespace ReportForGPSPro
                 AdjustResult adjust = new AdjustResult();
                 //顺序号
                 charCount = binaryReader.ReadUInt16();
-                byte[] id = binaryReader.ReadBytes(charCount * 2);
-                string sId = System.Text.Encoding.Unicode.GetString(id);
+                bytes = binaryReader.ReadBytes(charCount * 2);
+                string sId = System.Text.Encoding.Unicode.GetString(bytes);
                 //点名
                 charCount = binaryReader.ReadUInt16();
-                id = binaryReader.ReadBytes(charCount * 2);
-                string pointName = System.Text.Encoding.Unicode.GetString(id);
+                bytes = binaryReader.ReadBytes(charCount * 2);
+                string pointName = System.Text.Encoding.Unicode.GetString(bytes);
                 //X（高斯坐标或经纬度）
                 double X = binaryReader.ReadDouble();
                 //Y（高斯坐标或经纬度）
@@ -791,16 +781,16 @@ namespace ReportForGPSPro
                 double Z = binaryReader.ReadDouble();
                 //纬度B
                 charCount = binaryReader.ReadUInt16();
-                id = binaryReader.ReadBytes(charCount * 2);
-                string LatB = System.Text.Encoding.Unicode.GetString(id);
+                bytes = binaryReader.ReadBytes(charCount * 2);
+                string LatB = System.Text.Encoding.Unicode.GetString(bytes);
                 //经度L
                 charCount = binaryReader.ReadUInt16();
-                id = binaryReader.ReadBytes(charCount * 2);
-                string LongL = System.Text.Encoding.Unicode.GetString(id);
+                bytes = binaryReader.ReadBytes(charCount * 2);
+                string LongL = System.Text.Encoding.Unicode.GetString(bytes);
                 //XYH
                 charCount = binaryReader.ReadUInt16();
-                id = binaryReader.ReadBytes(charCount * 2);
-                string XYH = System.Text.Encoding.Unicode.GetString(id);
+                bytes = binaryReader.ReadBytes(charCount * 2);
+                string XYH = System.Text.Encoding.Unicode.GetString(bytes);
 
                 adjust.id = sId;
                 adjust.name = pointName;
