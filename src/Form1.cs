@@ -881,16 +881,16 @@ namespace ReportForGPSPro
                 // The all-ones UInt32 value 4294967295 is not scaled but shown as 123456789. Any
                 // other value is divided by 10000, so 12345 gives 1.2345. The same rule applies to
                 // the RMS and sigma columns below.
-                dr["sigma"] = baseLinesInfor[i].sigma == (Math.Pow(2, 32) - 1) ? 123456789 : (double)baseLinesInfor[i].sigma / 10000;
-                dr["RMS"] = baseLinesInfor[i].RMS == (Math.Pow(2, 32) - 1) ? 123456789 : (double)baseLinesInfor[i].RMS / 10000;
-                dr["HRMS"] = baseLinesInfor[i].HRMS == (Math.Pow(2, 32) - 1) ? 123456789 : (double)baseLinesInfor[i].HRMS / 10000;
-                dr["VRMS"] = baseLinesInfor[i].VRMS == (Math.Pow(2, 32) - 1) ? 123456789 : (double)baseLinesInfor[i].VRMS / 10000;
+                dr["sigma"] = baseLinesInfor[i].sigma == uint.MaxValue ? 123456789 : (double)baseLinesInfor[i].sigma / 10000;
+                dr["RMS"] = baseLinesInfor[i].RMS == uint.MaxValue ? 123456789 : (double)baseLinesInfor[i].RMS / 10000;
+                dr["HRMS"] = baseLinesInfor[i].HRMS == uint.MaxValue ? 123456789 : (double)baseLinesInfor[i].HRMS / 10000;
+                dr["VRMS"] = baseLinesInfor[i].VRMS == uint.MaxValue ? 123456789 : (double)baseLinesInfor[i].VRMS / 10000;
                 dr["disX"] = baseLinesInfor[i].disX;
                 dr["disY"] = baseLinesInfor[i].disY;
                 dr["disZ"] = baseLinesInfor[i].disZ;
-                dr["sigmaX"] = baseLinesInfor[i].sigmaX == (Math.Pow(2, 32) - 1) ? 123456789 : (double)baseLinesInfor[i].sigmaX / 10000;
-                dr["sigmaY"] = baseLinesInfor[i].sigmaY == (Math.Pow(2, 32) - 1) ? 123456789 : (double)baseLinesInfor[i].sigmaY / 10000;
-                dr["sigmaZ"] = baseLinesInfor[i].sigmaZ == (Math.Pow(2, 32) - 1) ? 123456789 : (double)baseLinesInfor[i].sigmaZ / 10000;
+                dr["sigmaX"] = baseLinesInfor[i].sigmaX == uint.MaxValue ? 123456789 : (double)baseLinesInfor[i].sigmaX / 10000;
+                dr["sigmaY"] = baseLinesInfor[i].sigmaY == uint.MaxValue ? 123456789 : (double)baseLinesInfor[i].sigmaY / 10000;
+                dr["sigmaZ"] = baseLinesInfor[i].sigmaZ == uint.MaxValue ? 123456789 : (double)baseLinesInfor[i].sigmaZ / 10000;
                 // The length is the Euclidean norm of the rounded components, so 3, 4 and 12 give
                 // 13.
                 dr["baselineLength"] = Math.Sqrt(Math.Pow(baseLinesInfor[i].disX, 2) + Math.Pow(baseLinesInfor[i].disY, 2) + Math.Pow(baseLinesInfor[i].disZ, 2));
@@ -951,8 +951,8 @@ namespace ReportForGPSPro
                 dr["jixianjiaocha"] = baseLines[i].jixianjiaocha / 10000.0d;
                 // Relative deviation is divided by 1000, while the other values here use 10000, so
                 // 1500 gives 1.5.
-                dr["relativeDeviation"] = (double)baseLines[i].relativeDeviation  / 1000.0d;
-                dr["lengthLimitErrors"] = (double)baseLines[i].lengthLimitErrors  / 10000.0d;
+                dr["relativeDeviation"] = baseLines[i].relativeDeviation / 1000.0d;
+                dr["lengthLimitErrors"] = baseLines[i].lengthLimitErrors / 10000.0d;
                 // Trailing '\0' padding becomes spaces and is trimmed, so the evaluation text
                 // needs no terminator.
                 dr["qualityEvaluation"] = baseLines[i].qualityEvaluation.Replace('\0', ' ').Trim();
@@ -1012,15 +1012,15 @@ namespace ReportForGPSPro
                 {
                     dr["loopType"] = loops[i].loopType == "1" ? "同步环" : "异步环";
                 }
-                dr["XMisclosure"] = (double)loops[i].XMisclosure / 10000;
-                dr["YMisclosure"] = (double)loops[i].YMisclosure / 10000;
-                dr["ZMisclosure"] = (double)loops[i].ZMisclosure / 10000;
-                dr["SMisclosure"] = (double)loops[i].SMisclosure / 10000;
+                dr["XMisclosure"] = loops[i].XMisclosure / 10000;
+                dr["YMisclosure"] = loops[i].YMisclosure / 10000;
+                dr["ZMisclosure"] = loops[i].ZMisclosure / 10000;
+                dr["SMisclosure"] = loops[i].SMisclosure / 10000;
                 // The loop length is a double from the file and is shown unscaled.
                 dr["loopLength"] = loops[i].loopLength;
-                dr["relativeDeviation"] = (double)loops[i].relativeDeviation / 1000;
-                dr["componentLimitErrors"] = (double)loops[i].componentLimitErrors / 10000;
-                dr["lengthLimitErrors"] = (double)loops[i].lengthLimitErrors / 10000;
+                dr["relativeDeviation"] = loops[i].relativeDeviation / 1000;
+                dr["componentLimitErrors"] = loops[i].componentLimitErrors / 10000;
+                dr["lengthLimitErrors"] = loops[i].lengthLimitErrors / 10000;
                 dr["qualityEvaluation"] = loops[i].qualityEvaluation.Replace('\0', ' ').Trim();
                 dataTable1.Rows.Add(dr);
             }
