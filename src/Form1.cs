@@ -1033,34 +1033,34 @@ namespace ReportForGPSPro
         /// </summary>
         private void GetAdjust3DData()
         {
-            //观测数据表
-            DataTable dataTable_fileInfor = new DataTable();
-            dataTable_fileInfor.Columns.Add("baselineName");
-            dataTable_fileInfor.Columns.Add("X");
-            dataTable_fileInfor.Columns.Add("Y");
-            dataTable_fileInfor.Columns.Add("Z");
-            dataTable_fileInfor.Columns.Add("deltaX");
-            dataTable_fileInfor.Columns.Add("deltaY");
-            dataTable_fileInfor.Columns.Add("deltaZ");
-            dataTable_fileInfor.Columns.Add("baselineLength");
-            dataTable_fileInfor.Columns.Add("relativeDiviation");
-            dataTable_fileInfor.Columns.Add("limitErrors");
-            dataTable_fileInfor.Columns.Add("meanSquareError");
-            dataTable_fileInfor.Columns.Add("qualityEvaluation");
+            //基线改正数表
+            DataTable dataTable_correction = new DataTable();
+            dataTable_correction.Columns.Add("baselineName");
+            dataTable_correction.Columns.Add("X");
+            dataTable_correction.Columns.Add("Y");
+            dataTable_correction.Columns.Add("Z");
+            dataTable_correction.Columns.Add("deltaX");
+            dataTable_correction.Columns.Add("deltaY");
+            dataTable_correction.Columns.Add("deltaZ");
+            dataTable_correction.Columns.Add("baselineLength");
+            dataTable_correction.Columns.Add("relativeDiviation");
+            dataTable_correction.Columns.Add("limitErrors");
+            dataTable_correction.Columns.Add("meanSquareError");
+            dataTable_correction.Columns.Add("qualityEvaluation");
             // Columns 1 to 10 are double except column 8, which holds the "1/n" text. The name and
             // evaluation at 0 and 11 stay string.
             for (int i = 1; i < 11; i++)
             {
                 if (i == 8)
                 {
-                    dataTable_fileInfor.Columns[i].DataType = typeof(string);
+                    dataTable_correction.Columns[i].DataType = typeof(string);
                     continue;
                 }
-                dataTable_fileInfor.Columns[i].DataType = typeof(System.Double);
+                dataTable_correction.Columns[i].DataType = typeof(System.Double);
             }
             for (int i = 0; i < baselineCorrection3D.Count; i++)
             {
-                DataRow dr = dataTable_fileInfor.NewRow();
+                DataRow dr = dataTable_correction.NewRow();
                 // The stored name must contain a '\0', and only the text before the first one is
                 // kept. An IndexOf result of -1 makes Substring throw, and nothing here catches
                 // it.
@@ -1078,9 +1078,9 @@ namespace ReportForGPSPro
                 dr["limitErrors"] = baselineCorrection3D[i].limitErrors;
                 dr["meanSquareError"] = baselineCorrection3D[i].meanSquareError * 1000;
                 dr["qualityEvaluation"] = baselineCorrection3D[i].qualityEvaluation.Replace('\0', ' ').Trim();
-                dataTable_fileInfor.Rows.Add(dr);
+                dataTable_correction.Rows.Add(dr);
             }
-            reportViewer1.LocalReport.DataSources.Add(new Microsoft.Reporting.WinForms.ReportDataSource("baselineCorrection3D", dataTable_fileInfor));
+            reportViewer1.LocalReport.DataSources.Add(new Microsoft.Reporting.WinForms.ReportDataSource("baselineCorrection3D", dataTable_correction));
             //网平差结果数据
             DataTable dataTable_adj = new DataTable();
             dataTable_adj.Columns.Add("id");
@@ -1132,22 +1132,22 @@ namespace ReportForGPSPro
         /// </summary>
         private void GetAdjust2DData()
         {
-            //观测数据表
-            DataTable dataTable_fileInfor = new DataTable();
-            dataTable_fileInfor.Columns.Add("baselineName");
-            dataTable_fileInfor.Columns.Add("X");
-            dataTable_fileInfor.Columns.Add("Y");
-            dataTable_fileInfor.Columns.Add("deltaX");
-            dataTable_fileInfor.Columns.Add("deltaY");
-            dataTable_fileInfor.Columns.Add("relativeDeviation");
-            dataTable_fileInfor.Columns.Add("baselineLength");
+            //基线改正数表
+            DataTable dataTable_correction = new DataTable();
+            dataTable_correction.Columns.Add("baselineName");
+            dataTable_correction.Columns.Add("X");
+            dataTable_correction.Columns.Add("Y");
+            dataTable_correction.Columns.Add("deltaX");
+            dataTable_correction.Columns.Add("deltaY");
+            dataTable_correction.Columns.Add("relativeDeviation");
+            dataTable_correction.Columns.Add("baselineLength");
             for (int i = 1; i < 7; i++)
             {
-                dataTable_fileInfor.Columns[i].DataType = typeof(System.Double);
+                dataTable_correction.Columns[i].DataType = typeof(System.Double);
             }
             for (int i = 0; i < baselineCorrection2D.Count; i++)
             {
-                DataRow dr = dataTable_fileInfor.NewRow();
+                DataRow dr = dataTable_correction.NewRow();
                 dr["baselineName"] = baselineCorrection2D[i].baselineName.Substring(0, baselineCorrection2D[i].baselineName.IndexOf('\0'));
                 dr["X"] = baselineCorrection2D[i].X;
                 dr["Y"] = baselineCorrection2D[i].Y;
@@ -1159,9 +1159,9 @@ namespace ReportForGPSPro
                 // is shown as 2.5.
                 dr["relativeDeviation"] = baselineCorrection2D[i].relativeDeviation / 1000000.0;
                 dr["baselineLength"] = baselineCorrection2D[i].baselineLength;
-                dataTable_fileInfor.Rows.Add(dr);
+                dataTable_correction.Rows.Add(dr);
             }
-            reportViewer1.LocalReport.DataSources.Add(new Microsoft.Reporting.WinForms.ReportDataSource("baselineCorrection2D", dataTable_fileInfor));
+            reportViewer1.LocalReport.DataSources.Add(new Microsoft.Reporting.WinForms.ReportDataSource("baselineCorrection2D", dataTable_correction));
             //网平差结果数据
             DataTable dataTable_adj = new DataTable();
             dataTable_adj.Columns.Add("id");
