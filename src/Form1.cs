@@ -961,32 +961,32 @@ namespace ReportForGPSPro
 
             reportViewer1.LocalReport.DataSources.Add(new Microsoft.Reporting.WinForms.ReportDataSource("repeatBaseline", dataTable));
             //环信息数据
-            DataTable dataTable1 = new DataTable();
-            dataTable1.Columns.Add("loopName");
-            dataTable1.Columns.Add("baselineNumber");
-            dataTable1.Columns.Add("baselinesName");
-            dataTable1.Columns.Add("loopType");
-            dataTable1.Columns.Add("XMisclosure");
-            dataTable1.Columns.Add("YMisclosure");
-            dataTable1.Columns.Add("ZMisclosure");
-            dataTable1.Columns.Add("SMisclosure");
-            dataTable1.Columns.Add("loopLength");
-            dataTable1.Columns.Add("relativeDeviation");
-            dataTable1.Columns.Add("componentLimitErrors");
-            dataTable1.Columns.Add("lengthLimitErrors");
-            dataTable1.Columns.Add("qualityEvaluation");
+            DataTable dataTable_loop = new DataTable();
+            dataTable_loop.Columns.Add("loopName");
+            dataTable_loop.Columns.Add("baselineNumber");
+            dataTable_loop.Columns.Add("baselinesName");
+            dataTable_loop.Columns.Add("loopType");
+            dataTable_loop.Columns.Add("XMisclosure");
+            dataTable_loop.Columns.Add("YMisclosure");
+            dataTable_loop.Columns.Add("ZMisclosure");
+            dataTable_loop.Columns.Add("SMisclosure");
+            dataTable_loop.Columns.Add("loopLength");
+            dataTable_loop.Columns.Add("relativeDeviation");
+            dataTable_loop.Columns.Add("componentLimitErrors");
+            dataTable_loop.Columns.Add("lengthLimitErrors");
+            dataTable_loop.Columns.Add("qualityEvaluation");
             // baselineNumber is an int column and columns 4 to 11 are double. The loop name,
             // baseline names, type text and evaluation stay string.
-            dataTable1.Columns[1].DataType = typeof(int);
+            dataTable_loop.Columns[1].DataType = typeof(int);
             for (int i = 4; i < 12; i++)
             {
-                dataTable1.Columns[i].DataType = Type.GetType("System.Double");
+                dataTable_loop.Columns[i].DataType = Type.GetType("System.Double");
             }
             //排序
             SelectSort(ref loops);
             for (int i = 0; i < loops.Count; i++)
             {
-                DataRow dr = dataTable1.NewRow();
+                DataRow dr = dataTable_loop.NewRow();
                 dr["loopName"] = loops[i].loopName;
                 dr["baselineNumber"] = loops[i].baselineNumber;
                 string baselinesName = "";
@@ -1022,10 +1022,10 @@ namespace ReportForGPSPro
                 dr["componentLimitErrors"] = loops[i].componentLimitErrors / 10000;
                 dr["lengthLimitErrors"] = loops[i].lengthLimitErrors / 10000;
                 dr["qualityEvaluation"] = loops[i].qualityEvaluation.Replace('\0', ' ').Trim();
-                dataTable1.Rows.Add(dr);
+                dataTable_loop.Rows.Add(dr);
             }
 
-            reportViewer1.LocalReport.DataSources.Add(new Microsoft.Reporting.WinForms.ReportDataSource("loop", dataTable1));
+            reportViewer1.LocalReport.DataSources.Add(new Microsoft.Reporting.WinForms.ReportDataSource("loop", dataTable_loop));
         }
 
         /// <summary>
