@@ -1360,45 +1360,38 @@ namespace ReportForGPSPro
                     // at index 0.
                     if (itemsNode.ChildNodes[i].Attributes["Name"].Value != reportItems[0])
                     {
-                        tableNode = itemsNode.ChildNodes[i];
-                        itemsNode.RemoveChild(tableNode);
+                        itemsNode.RemoveChild(itemsNode.ChildNodes[i]);
                     }
                 }
             }
             // This assumes exactly one table survived the removal. That table is moved to the top,
             // and its height sets the body height.
             tableNode = itemsNode.ChildNodes[0];
-            //获取Table->Top节点
-            System.Xml.XmlNode tableTopNode;
-            //获取Table->Height节点
-            System.Xml.XmlNode tableHeightNode;
             foreach (System.Xml.XmlNode node in tableNode.ChildNodes)
             {
+                //获取Table->Top节点
                 if (node.Name == "Top")
                 {
-                    tableTopNode = node;
                     // The remaining table is pulled up to 0cm so it no longer sits below the space
                     // the removed tables took.
-                    tableTopNode.InnerText = 0 + "cm";
+                    node.InnerText = "0cm";
                 }
+                //获取Table->Height节点
                 if (node.Name == "Height")
                 {
-                    tableHeightNode = node;
-                    int index = tableHeightNode.InnerText.LastIndexOf("cm");
-                    string strHeight = tableHeightNode.InnerText.Substring(0, index);
+                    int index = node.InnerText.LastIndexOf("cm");
+                    string strHeight = node.InnerText.Substring(0, index);
                     itemHeight = Convert.ToDouble(strHeight);
                 }
             }
             //获取报表的高度->Height节点
-            System.Xml.XmlNode bodyHeightNode;
             foreach (System.Xml.XmlNode node in bodyNode.ChildNodes)
             {
                 if (node.Name == "Height")
                 {
-                    bodyHeightNode = node;
                     // The body shrinks to the table height plus 1 cm, so a table of "3.5cm" gives
                     // a body of "4.5cm". This leaves no blank space where the removed tables were.
-                    bodyHeightNode.InnerText = (itemHeight + 1) + "cm";
+                    node.InnerText = (itemHeight + 1) + "cm";
                     break;
                 }
             }
