@@ -415,11 +415,11 @@ namespace ReportForGPSPro
                 //读取反余切环基线串总长
                 double cotLoopLength = binaryReader.ReadDouble();
 
-                //4.4反余切环相对闭合差
+                //反余切环相对闭合差
                 double cotRelativeDeviation = binaryReader.ReadInt32();
-                //4.5分量和边长限差
+                //分量限差
                 double cotComponentLimit = binaryReader.ReadInt32();
-                //4.6 分量限差
+                //边长限差
                 double cotLengthLimit = binaryReader.ReadInt32();
                 //读取字符数
                 charCount = binaryReader.ReadUInt16();
